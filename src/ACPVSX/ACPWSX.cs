@@ -40,6 +40,7 @@ namespace ACPVSX
 					sb.Append(tempString);
 				}
 			} while(count > 0); // any more data to read?
+			response.Close();
 
 			return sb.ToString();
 		}
