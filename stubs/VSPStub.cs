@@ -81,6 +81,7 @@ namespace VSPStub
 		{
 			StringBuilder page = new StringBuilder("<html><body>\n");
 			string[] star = null;
+			double ra = 0, decl = 0;
 			foreach (string line in data)
 			{
 				if (line.StartsWith(";"))
@@ -93,7 +94,8 @@ namespace VSPStub
 					if (string.Equals(cols[1], name, StringComparison.OrdinalIgnoreCase))
 					{
 						star = cols;
-						double ra = Degrees(cols[3]), decl = Degrees(cols[4]);
+						ra = Degrees(cols[3]);
+						decl = Degrees(cols[4]);
 						page.Append("<h3>\n<b>Field Photometry for " + cols[1] + " From the AAVSO Variable Star Database</b>\n</h3>\n");
 						page.Append("<p>Report this sequence as: <b>" + cols[2] + "</b> in the chart field of your observation report.</p>\n");
 						page.Append("<p>Data includes all comparison stars within a " + fov.ToString(CultureInfo.InvariantCulture)
@@ -101,7 +103,7 @@ namespace VSPStub
 						page.Append("<table>\n<tr><th>AUID</th><th>RA</th><th>Decl</th><th>Label</th><th>U</th><th>B</th><th>V</th><th>Rc</th><th>Ic</th><th>J</th><th>H</th><th>K</th><th>Comments</th></tr>\n");
 					}
 				}
-				else if (star != null && InField(Degrees(star[3]), Degrees(star[4]), Degrees(cols[1]), Degrees(cols[2]), fov))
+				else if (star != null && InField(ra, decl, Degrees(cols[1]), Degrees(cols[2]), fov))
 				{
 					page.Append("<tr><td align=center>" + cols[0] + "</td><td align=center>" + RA(Degrees(cols[1])) + " [" + cols[1] + "d]</td><td align=center>"
 						+ Decl(Degrees(cols[2])) + " [" + cols[2] + "d]</td><td align=center><b>" + cols[3] + "</b></td>");
