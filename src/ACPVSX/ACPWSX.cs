@@ -51,9 +51,8 @@ namespace ACPVSX
 			string url;
 			string Var = textBox_Variable.Text.Trim();
 
-			// Spaces are escaped by hand so names like "YY Aur" survive in the query; other
-			// reserved characters are passed through as typed.
-			url = "http://aavso.org/vsp/chart?name=" + Var.Replace(" ", "%20") + "&ccdtable=on&fov=" + FOV.ToString();
+			// The name is escaped so names like "YY Aur" or "BD+42 1234" survive in the query.
+			url = "http://aavso.org/vsp/chart?name=" + Uri.EscapeDataString(Var) + "&ccdtable=on&fov=" + FOV.ToString();
 			string res = GetHTTP(url);
 
 			RefStars RS = new RefStars();

@@ -52,7 +52,10 @@ namespace ACPVSX.Tests
 					acp.PerformClick();
 					form.Controls["textBox_Variable"].Text = "ss cyg";
 					acp.PerformClick();
-					string plan = string.Format(block, "YY Aur", "05:28:41.00", "+42° 14' 03.0\"") + string.Format(block, "SS Cyg", "21:42:42.80", "+43° 35' 10.0\"");
+					form.Controls["textBox_Variable"].Text = "BD+42 1234";
+					acp.PerformClick();
+					string plan = string.Format(block, "YY Aur", "05:28:41.00", "+42° 14' 03.0\"") + string.Format(block, "SS Cyg", "21:42:42.80", "+43° 35' 10.0\"")
+						+ string.Format(block, "BD+42 1234", "05:21:37.00", "+42° 30' 45.0\"");
 					Assert.Equal(plan, form.Controls["richTextBox1"].Text.Replace("\r\n", "\n"));
 
 					form.Controls["textBox_Variable"].Text = "XX Foo";
