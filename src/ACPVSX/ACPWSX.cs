@@ -23,10 +23,9 @@ namespace ACPVSX
 			byte[] buf = new byte[8192];
 			// Blocking request on the UI thread, so the form freezes until the whole page has
 			// arrived.
-			HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
-			HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+			WebRequest request = WebRequest.Create(url);
+			WebResponse response = request.GetResponse();
 			Stream resStream = response.GetResponseStream();
-			string tempString = null;
 			int count = 0;
 
 			do
@@ -36,8 +35,7 @@ namespace ACPVSX
 				{
 					// Each chunk is decoded separately as ASCII, so any non-ASCII byte in the page
 					// becomes '?'.
-					tempString = System.Text.Encoding.ASCII.GetString(buf, 0, count);
-					sb.Append(tempString);
+					sb.Append(Encoding.ASCII.GetString(buf, 0, count));
 				}
 			} while(count > 0); // any more data to read?
 			response.Close();
